@@ -1,0 +1,10 @@
+namespace CertifSpec.Model
+{
+    class SettingsModelBuilder
+    {
+        public static ISettingsModel GetNewSettings()
+        {
+            return new SettingsModel();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+/*
+ * Loads the help document for a document viewer. The XPS file is opened read-only by a relative
+ * name, which resolves against the current working directory, and its fixed document sequence is
+ * published through XpsDoc.
+ */
+using System.Windows.Documents;
+using GalaSoft.MvvmLight;
+using System.Windows.Xps.Packaging;
+using System.IO;
+using CertifSpec.MessageInfrastructure;
+using GalaSoft.MvvmLight.Command;
+
+namespace CertifSpec.ViewModel
+{
+    public class SubHelpViewModel : ViewModelBase
+    {
+        #region private fields
+        private  IDocumentPaginatorSource _xpsDoc;
+        #endregion
+        #region public properties
+        public IDocumentPaginatorSource XpsDoc
+        {
+            get { return _xpsDoc; }
+            set
+            {
+                _xpsDoc = value;
+                RaisePropertyChanged("XpsDoc");
+            }
+        }
+        #endregion
+        public SubHelpViewModel()
+        {
+            this.SetName("Help");
+            var doc = new XpsDocument("HelpCertificate.xps", FileAccess.Read);
+            XpsDoc = doc.GetFixedDocumentSequence();
+
+        }
+    }
+}
