@@ -66,7 +66,7 @@ namespace CertifSpec.ViewModel
             // строим матрицу координат реквизита (изображения)
             AcroFields.Item item = fields.GetFieldItem(fld);
             PdfDictionary widget = item.GetWidget(0);
-            PdfArray rect = widget.GetAsArray(PdfName.RECT);
+            PdfArray rect = widget.GetAsArray(PdfName.Rect);
             Rectangle fieldRect = new Rectangle(rect.GetAsNumber(0).FloatValue
                                                 , rect.GetAsNumber(1).FloatValue
                                                 , rect.GetAsNumber(2).FloatValue
@@ -146,11 +146,11 @@ namespace CertifSpec.ViewModel
                     // сдвигаем поля влево и вниз
                     AcroFields.Item item = fillPDF.GetFieldItem(fld);
                     PdfDictionary widget = item.GetWidget(0);
-                    PdfArray rect = widget.GetAsArray(PdfName.RECT);
-                    rect.Set(1, new PdfNumber(rect.GetAsNumber(1).FloatValue - _settings.FTop));
-                    rect.Set(0, new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft));
-                    rect.Set(3, new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop));
-                    rect.Set(2, new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft));
+                    PdfArray rect = widget.GetAsArray(PdfName.Rect);
+                    rect[1] = new PdfNumber(rect.GetAsNumber(1).FloatValue - _settings.FTop);
+                    rect[0] = new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft);
+                    rect[3] = new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop);
+                    rect[2] = new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft);
                     index++;
                 }
             }
@@ -277,11 +277,11 @@ namespace CertifSpec.ViewModel
                     // сдвигаем поля влево и вниз
                     AcroFields.Item item = fillPDF.GetFieldItem(fld);
                     PdfDictionary widget = item.GetWidget(0);
-                    PdfArray rect = widget.GetAsArray(PdfName.RECT);
-                    rect.Set(1, new PdfNumber(rect.GetAsNumber(1).FloatValue - _settings.FTop));
-                    rect.Set(0, new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft));
-                    rect.Set(3, new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop));
-                    rect.Set(2, new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft));
+                    PdfArray rect = widget.GetAsArray(PdfName.Rect);
+                    rect[1] = new PdfNumber(rect.GetAsNumber(1).FloatValue - _settings.FTop);
+                    rect[0] = new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft);
+                    rect[3] = new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop);
+                    rect[2] = new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft);
                     index++;
                 }
             }

@@ -2,7 +2,7 @@
  * The static constructor points ServiceLocator at SimpleIoc and registers the data service and
  * MainViewModel. Main, bound as the window's DataContext, resolves through that container.
  */
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
 using CertifSpec.Model;
 
