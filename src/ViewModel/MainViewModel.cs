@@ -11,7 +11,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using GalaSoft.MvvmLight;
 using CertifSpec.Model;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Windows;
 using GalaSoft.MvvmLight.Messaging;
 using CertifSpec.MessageInfrastructure;
