@@ -16,7 +16,7 @@ namespace CertifSpec.Model
 
         public SettingsModel()
         {
-            LoadSettings();
+            Reload();
         }
 
         public string Caption
