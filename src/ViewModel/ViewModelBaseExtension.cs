@@ -1,7 +1,8 @@
 /*
- * Keeps a view model display name in one static field, so SetName on any instance changes what
- * DisplayName returns for all of them.
+ * Keeps each view model's display name beside the instance, so DisplayName returns the name that
+ * SetName gave that instance.
  */
+using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight;
 
 namespace CertifSpec.ViewModel
@@ -9,13 +10,14 @@ namespace CertifSpec.ViewModel
     public static class ViewModelBaseExtension
     {
         #region public fields
-        public static string _Name =null;
+        public static readonly ConditionalWeakTable<ViewModelBase, string> _Name = new ConditionalWeakTable<ViewModelBase, string>();
         #endregion
 
         #region public methods
         public static void SetName(this ViewModelBase vmb, string str)
         {
-            _Name = str;
+            _Name.Remove(vmb);
+            _Name.Add(vmb, str);
         }
         #endregion
 
@@ -23,7 +25,9 @@ namespace CertifSpec.ViewModel
         
         public static string DisplayName(this ViewModelBase vmb)
         {
-            return _Name;
+            string name;
+            _Name.TryGetValue(vmb, out name);
+            return name;
         }
         #endregion
     }
