@@ -137,10 +137,10 @@ namespace CertifSpec.ViewModel
                                                                                     SpecialFolder.Fonts), FONT);
                     BaseFont baseFont = BaseFont.CreateFont(ttfFullName, BaseFont.IDENTITY_H, 
                                                                             BaseFont.NOT_EMBEDDED);
-                   // замещаем шрифт в ячейках с текстом
-                   Font TahomaCalibri = new Font(baseFont,
-                                                    12, Font.NORMAL);
-                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont, null);
+                   // замещаем шрифт в ячейках с текстом выбранным, Arial - если его нет среди шрифтов системы
+                   Font TahomaCalibri = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
+                                                    BaseFont.NOT_EMBEDDED, currFontSize);
+                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont ?? baseFont, null);
                     fillPDF.SetFieldProperty(fld, "textsize", currFontSize, null);
                     
                     // сдвигаем поля влево и вниз
@@ -268,10 +268,10 @@ namespace CertifSpec.ViewModel
                                                                                     SpecialFolder.Fonts), FONT);
                     BaseFont baseFont = BaseFont.CreateFont(ttfFullName, BaseFont.IDENTITY_H,
                                                                             BaseFont.NOT_EMBEDDED);
-                    // замещаем шрифт в ячейках с текстом
-                    Font TahomaCalibri = new Font(baseFont,
-                                                    12, Font.NORMAL);
-                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont, null);
+                    // замещаем шрифт в ячейках с текстом выбранным, Arial - если его нет среди шрифтов системы
+                    Font TahomaCalibri = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
+                                                    BaseFont.NOT_EMBEDDED, currFontSize);
+                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont ?? baseFont, null);
                     fillPDF.SetFieldProperty(fld, "textsize", currFontSize, null);
 
                     // сдвигаем поля влево и вниз
