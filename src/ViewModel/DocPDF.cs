@@ -155,15 +155,15 @@ namespace CertifSpec.ViewModel
                 }
             }
             fillPDF.SetField("F0", _settings.Caption);
-            fillPDF.SetField("F1", _dip.F1);
-            fillPDF.SetField("F2", _dip.F2);
+            fillPDF.SetField("F1", _dip.F1 ?? String.Empty);
+            fillPDF.SetField("F2", _dip.F2 ?? String.Empty);
             fillPDF.SetField("F3", _dip.F3.ToShortDateString());
-            fillPDF.SetField("F4", _dip.F4);
-            fillPDF.SetField("F5", _dip.F5);
-            fillPDF.SetField("F6", _dip.F6);
-            fillPDF.SetField("F7", _dip.F7);
-            fillPDF.SetField("F8", _dip.F8);
-            fillPDF.SetField("F9", _dip.F9);
+            fillPDF.SetField("F4", _dip.F4 ?? String.Empty);
+            fillPDF.SetField("F5", _dip.F5 ?? String.Empty);
+            fillPDF.SetField("F6", _dip.F6 ?? String.Empty);
+            fillPDF.SetField("F7", _dip.F7 ?? String.Empty);
+            fillPDF.SetField("F8", _dip.F8 ?? String.Empty);
+            fillPDF.SetField("F9", _dip.F9 ?? String.Empty);
     
             stamperPDF.FormFlattening = true;
             // закрываем потоки
@@ -286,15 +286,15 @@ namespace CertifSpec.ViewModel
                 }
             }
             fillPDF.SetField("F0", _settings.Caption);
-            fillPDF.SetField("F1", _dip.F1);
-            fillPDF.SetField("F2", _dip.F2);
+            fillPDF.SetField("F1", _dip.F1 ?? String.Empty);
+            fillPDF.SetField("F2", _dip.F2 ?? String.Empty);
             fillPDF.SetField("F3", _dip.F3.ToShortDateString());
-            fillPDF.SetField("F4", _dip.F4);
-            fillPDF.SetField("F5", _dip.F5);
-            fillPDF.SetField("F6", _dip.F6);
-            fillPDF.SetField("F7", _dip.F7);
-            fillPDF.SetField("F8", _dip.F8);
-            fillPDF.SetField("F9", _dip.F9);
+            fillPDF.SetField("F4", _dip.F4 ?? String.Empty);
+            fillPDF.SetField("F5", _dip.F5 ?? String.Empty);
+            fillPDF.SetField("F6", _dip.F6 ?? String.Empty);
+            fillPDF.SetField("F7", _dip.F7 ?? String.Empty);
+            fillPDF.SetField("F8", _dip.F8 ?? String.Empty);
+            fillPDF.SetField("F9", _dip.F9 ?? String.Empty);
 
             stamperPRN.FormFlattening = true;
             // закрываем потоки
