@@ -171,7 +171,7 @@ namespace CertifSpec.ViewModel
             readerPDF.Close();
             MergeTwoPdfsToSingle(checkpdfTemplate, fileCHKSav, fileCHK);
 
-            Process Proc = new Process();
+            using (Process Proc = new Process())
             {
                 ProcessStartInfo procInfo = new ProcessStartInfo();
                 procInfo.WindowStyle = ProcessWindowStyle.Normal;
@@ -302,7 +302,7 @@ namespace CertifSpec.ViewModel
             readerPDF.Close();
 
 
-            Process Proc = new Process();
+            using (Process Proc = new Process())
             {
                 ProcessStartInfo procInfo = new ProcessStartInfo();
                 procInfo.WindowStyle = ProcessWindowStyle.Normal;
