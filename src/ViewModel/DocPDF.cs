@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using System.IO;                                        // for Directory
+using System.IO;                                        // for File, Path
 using System.Diagnostics;                       // for Process.Start
 using iTextSharp.text;                          // для PDF
 using iTextSharp.text.pdf;                      // для модификации PDF
@@ -55,7 +55,7 @@ namespace CertifSpec.ViewModel
         }                // IsFileLocked
         public static Rectangle GetRectangleInsert(string fld)
         {
-            string dirEXE = Directory.GetCurrentDirectory(); 
+            string dirEXE = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\'); 
             string dirPDF = dirEXE + "\\Templates\\Template.pdf";
             string filePDF = dirEXE + "\\Templates\\Image$.pdf";
 
@@ -82,7 +82,7 @@ namespace CertifSpec.ViewModel
         private Certificate _dip = new Certificate();
         public void Check()
         {
-            string dirEXE = Directory.GetCurrentDirectory();
+            string dirEXE = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
             string checkpdfTemplate = dirEXE + "\\Templates\\Blank.pdf";
             string filePDF = dirEXE + "\\Templates\\Template.pdf";
             string fileCHKSav = dirEXE + "\\Templates\\Template$.pdf";
@@ -214,7 +214,7 @@ namespace CertifSpec.ViewModel
         }
         public void Print()
         {
-            string dirEXE = Directory.GetCurrentDirectory();
+            string dirEXE = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
             string filePDF = dirEXE + "\\Templates\\Template.pdf";
             string filePRI = dirEXE + "\\Templates\\Print$.pdf";
 

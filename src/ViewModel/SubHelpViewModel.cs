@@ -1,8 +1,8 @@
 /*
- * Loads the help document for a document viewer. The XPS file is opened read-only by a relative
- * name, which resolves against the current working directory, and its fixed document sequence is
- * published through XpsDoc.
+ * Loads the help document for a document viewer. The XPS file is opened read-only from the folder
+ * of the exe, and its fixed document sequence is published through XpsDoc.
  */
+using System;
 using System.Windows.Documents;
 using GalaSoft.MvvmLight;
 using System.Windows.Xps.Packaging;
@@ -31,7 +31,7 @@ namespace CertifSpec.ViewModel
         public SubHelpViewModel()
         {
             this.SetName("Help");
-            var doc = new XpsDocument("HelpCertificate.xps", FileAccess.Read);
+            var doc = new XpsDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HelpCertificate.xps"), FileAccess.Read);
             XpsDoc = doc.GetFixedDocumentSequence();
 
         }
