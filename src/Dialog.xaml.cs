@@ -23,6 +23,7 @@ namespace CertifSpec
                 GalaSoft.MvvmLight.ViewModelBase vm = Activator.CreateInstance(vmType) as GalaSoft.MvvmLight.ViewModelBase;
                 this.item.Content = vm;
                 this.Title = vm.DisplayName();
+                this.Closed += (sender, e) => vm.Cleanup();
             }
 
             /// <summary>

@@ -1,6 +1,6 @@
 /*
  * Loads the help document for a document viewer. The XPS file is opened read-only from the folder
- * of the exe, and its fixed document sequence is published through XpsDoc.
+ * of the exe, and its fixed document sequence is published through XpsDoc. Cleanup closes it.
  */
 using System;
 using System.Windows.Documents;
@@ -16,6 +16,7 @@ namespace CertifSpec.ViewModel
     {
         #region private fields
         private  IDocumentPaginatorSource _xpsDoc;
+        private XpsDocument _doc;
         #endregion
         #region public properties
         public IDocumentPaginatorSource XpsDoc
@@ -31,9 +32,14 @@ namespace CertifSpec.ViewModel
         public SubHelpViewModel()
         {
             this.SetName("Help");
-            var doc = new XpsDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HelpCertificate.xps"), FileAccess.Read);
-            XpsDoc = doc.GetFixedDocumentSequence();
+            _doc = new XpsDocument(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HelpCertificate.xps"), FileAccess.Read);
+            XpsDoc = _doc.GetFixedDocumentSequence();
 
+        }
+        public override void Cleanup()
+        {
+            _doc.Close();
+            base.Cleanup();
         }
     }
 }
