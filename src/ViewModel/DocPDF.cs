@@ -138,9 +138,9 @@ namespace CertifSpec.ViewModel
                     BaseFont baseFont = BaseFont.CreateFont(ttfFullName, BaseFont.IDENTITY_H, 
                                                                             BaseFont.NOT_EMBEDDED);
                    // замещаем шрифт в ячейках с текстом выбранным, Arial - если его нет среди шрифтов системы
-                   Font TahomaCalibri = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
+                   Font currFont = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
                                                     BaseFont.NOT_EMBEDDED, currFontSize);
-                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont ?? baseFont, null);
+                    fillPDF.SetFieldProperty(fld, "textfont", currFont.BaseFont ?? baseFont, null);
                     fillPDF.SetFieldProperty(fld, "textsize", currFontSize, null);
                     
                     // сдвигаем поля влево и вниз
@@ -269,9 +269,9 @@ namespace CertifSpec.ViewModel
                     BaseFont baseFont = BaseFont.CreateFont(ttfFullName, BaseFont.IDENTITY_H,
                                                                             BaseFont.NOT_EMBEDDED);
                     // замещаем шрифт в ячейках с текстом выбранным, Arial - если его нет среди шрифтов системы
-                    Font TahomaCalibri = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
+                    Font currFont = FontFactory.GetFont(currFontFamily.Source, BaseFont.IDENTITY_H,
                                                     BaseFont.NOT_EMBEDDED, currFontSize);
-                    fillPDF.SetFieldProperty(fld, "textfont", TahomaCalibri.BaseFont ?? baseFont, null);
+                    fillPDF.SetFieldProperty(fld, "textfont", currFont.BaseFont ?? baseFont, null);
                     fillPDF.SetFieldProperty(fld, "textsize", currFontSize, null);
 
                     // сдвигаем поля влево и вниз
