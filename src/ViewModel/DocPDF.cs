@@ -114,7 +114,6 @@ namespace CertifSpec.ViewModel
            
             if (fillPDF != null && fillPDF.Fields != null && fillPDF.Fields.Count > 0)                      // в случае пустого задания - пропускаем заполнение полей из бланка
             {
-                int index = 0;
                 foreach (string fld in fillPDF.Fields.Keys)
                 {
                     float currFontSize = (float)_settings.FntTextSize;
@@ -151,7 +150,6 @@ namespace CertifSpec.ViewModel
                     rect[0] = new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft);
                     rect[3] = new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop);
                     rect[2] = new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft);
-                    index++;
                 }
             }
             fillPDF.SetField("F0", _settings.Caption);
@@ -246,7 +244,6 @@ namespace CertifSpec.ViewModel
 
             if (fillPDF!= null && fillPDF.Fields != null && fillPDF.Fields.Count > 0)                       // в случае пустого задания - пропускаем заполнение полей из бланка
             {
-                int index = 0;
                 foreach (string fld in fillPDF.Fields.Keys)
                 {
                     float currFontSize = (float)_settings.FntTextSize;
@@ -282,7 +279,6 @@ namespace CertifSpec.ViewModel
                     rect[0] = new PdfNumber(rect.GetAsNumber(0).FloatValue - _settings.FLeft);
                     rect[3] = new PdfNumber(rect.GetAsNumber(3).FloatValue - _settings.FTop);
                     rect[2] = new PdfNumber(rect.GetAsNumber(2).FloatValue - _settings.FLeft);
-                    index++;
                 }
             }
             fillPDF.SetField("F0", _settings.Caption);
