@@ -27,19 +27,19 @@ namespace CertifSpec.ValidationRules
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            var maskPercentage = 0;
+            var calibration = 0;
             
             try
             {
                 if (((string)value).Length > 0)
-                    maskPercentage = Int32.Parse((String)value);
+                    calibration = Int32.Parse((String)value);
             }
             catch (Exception e)
             {
                 return new ValidationResult(false, "Нечисловые символы " + e.Message);
             }
 
-            if ((maskPercentage < Min) || (maskPercentage > Max))
+            if ((calibration < Min) || (calibration > Max))
             {
                 return new ValidationResult(false,
                   "Введите число в диапозоне: " + Min + " - " + Max + ".");
