@@ -217,8 +217,8 @@ namespace CertifSpec.ViewModel
             using (new WpfWaitCursor())
             {
                 Certificates.Clear();
-                var org = _serviceProxy.GetCertificates();
-                foreach (Certificate item in org)
+                var certificates = _serviceProxy.GetCertificates();
+                foreach (Certificate item in certificates)
                 {
                     Certificates.Add(item);
                 }
